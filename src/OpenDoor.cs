@@ -35,7 +35,7 @@ public class OpenDoor : MonoBehaviour
 		// Leaving closes the door unless Close is already playing.
 		if (!anim.IsPlaying("Close"))
 		{
-			AudioSource.PlayClipAtPoint(soundOpen, transform.position);
+			AudioSource.PlayClipAtPoint(soundClose, transform.position);
 			anim = GetComponent<Animation>();
 			anim.Play("Close");
 		}

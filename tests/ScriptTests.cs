@@ -98,7 +98,7 @@ public class ScriptTests
 		door.OnTriggerExit();
 		Assert.True(door.anim.IsPlaying("Close"));
 		Assert.False(door.idea.enabled);
-		Sounds();
+		Assert.Equal("close", Sounds());
 		door.OnCollisionEnter();
 		Assert.True(door.anim.IsPlaying("Open"));
 		Assert.Equal("open close", Sounds());
