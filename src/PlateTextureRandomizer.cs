@@ -10,9 +10,7 @@ public class PlateTextureRandomizer : MonoBehaviour
 		object[] textures = Resources.LoadAll("Plates", typeof(Texture2D));
 		// Integer Random.Range excludes its upper bound, so every index from 0 to Length-1 can be
 		// picked.
-		object tmp_0 = textures[Random.Range(0, ((System.Array) textures).Length)];
-		if (!(tmp_0 is Texture2D)) tmp_0 = Boo.Lang.Runtime.RuntimeServices.Coerce(tmp_0, typeof(Texture2D));
-		Texture2D randomTexture = (Texture2D) tmp_0;
+		Texture2D randomTexture = (Texture2D) textures[Random.Range(0, textures.Length)];
 		GetComponent<Renderer>().material.mainTexture = randomTexture;
 	}
 	public virtual void Main ()
