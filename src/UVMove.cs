@@ -3,12 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class UVMove : MonoBehaviour
 {
-	public float scrollSpeed;
+	public float scrollSpeed = 0.5f;
 	public Renderer rend;
-
-	public UVMove() {
-		scrollSpeed = 0.5f;
-	}
 	
 	public virtual void Start ()
 	{
